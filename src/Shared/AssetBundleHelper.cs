@@ -1,0 +1,33 @@
+/*
+ * Loads a Unity AssetBundle embedded as a manifest resource in the executing assembly.
+ */
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+namespace Shared
+{
+
+    internal class AssetBundleHelper
+    {
+
+        public static AssetBundle GetAssetBundleFromResources(string fileName)
+        {
+            var execAssembly = Assembly.GetExecutingAssembly();
+
+            // Single throws unless exactly one resource name ends with fileName.
+            var resourceName = execAssembly.GetManifestResourceNames().Single(str => str.EndsWith(fileName));
+
+            AssetBundle assets;
+
+            using (var stream = execAssembly.GetManifestResourceStream(resourceName))
+            {
+                assets = AssetBundle.LoadFromStream(stream);
+            }
+
+            return assets;
+        }
+
+    }
+
+}
