@@ -39,15 +39,15 @@ namespace ValEx
             Content.Patch_PortalRange();
 
             // Counting waits for this event rather than happening in Awake.
-            PrefabManager.OnVanillaPrefabsAvailable += Concept;
+            PrefabManager.OnVanillaPrefabsAvailable += CountModule;
 
         }
 
-        private void Concept()
+        private void CountModule()
         {
             Core.ModuleCount++;
             // Unsubscribing means a later firing of the event cannot count the module twice.
-            PrefabManager.OnVanillaPrefabsAvailable -= Concept;
+            PrefabManager.OnVanillaPrefabsAvailable -= CountModule;
         }
 
         #region Called funcitons
