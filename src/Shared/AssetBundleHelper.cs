@@ -18,14 +18,10 @@ namespace Shared
             // Single throws unless exactly one resource name ends with fileName.
             var resourceName = execAssembly.GetManifestResourceNames().Single(str => str.EndsWith(fileName));
 
-            AssetBundle assets;
-
             using (var stream = execAssembly.GetManifestResourceStream(resourceName))
             {
-                assets = AssetBundle.LoadFromStream(stream);
+                return AssetBundle.LoadFromStream(stream);
             }
-
-            return assets;
         }
 
     }
